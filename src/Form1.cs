@@ -88,10 +88,10 @@ namespace TestingPosScale
 
             try
             {
-                // In emulation mode only the port name is used, so the chosen baud, parity, data
-                // and stop bits are ignored and SerialPort defaults apply.
+                // In emulation mode the chosen baud, parity, data and stop bits apply, without DTR
+                // and handshake.
                 if (cb_EmulatePOS.Checked)
-                    _port = new SerialPort(portName);
+                    _port = new SerialPort(portName, baud, parity, dataBits, stopBits);
                 else
                     _port = new SerialPort(portName, baud, parity, dataBits, stopBits)
                     {
@@ -238,9 +238,8 @@ namespace TestingPosScale
             }
             else
             {
-                // In this branch the text is only logged and responseValue stays empty, so the
-                // display shows a timestamp with a blank line.
                 var rawData = _port.ReadExisting();
+                responseValue = rawData;
 
                 var sb = new StringBuilder();
 
@@ -284,9 +283,8 @@ namespace TestingPosScale
             foreach (var line in responseLines)
             {
                 tb_Response.AppendText($"[{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff}]  {line}{Environment.NewLine}");
-                // Logs the whole response once per line, so a reply with two lines is written
-                // twice.
-                Logger.Log(Logger.Level.Debug, $"[{responseText}]");
+                // Logs each line as it is shown.
+                Logger.Log(Logger.Level.Debug, $"[{line}]");
             }
         }
 
