@@ -53,12 +53,14 @@ namespace TestingPosScale
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread, so it must not touch controls other
-        /// than reading their state.
+        /// Runs on a thread-pool thread, not the UI thread, so it reads the controls through Invoke.
         /// </summary>
         private void InputTimer_Tick(object sender, ElapsedEventArgs e)
         {
-            var initString = GetInitString();
+            var initString = (string)Invoke(new Func<string>(GetInitString));
+            // A reply handled while Stop ran may have restarted the timer after the port was closed.
+            if (_port == null)
+                return;
             Logger.Log(Logger.Level.Debug, $"Sent: [{initString}]");
             _port.Write(initString);
         }
@@ -134,8 +136,7 @@ namespace TestingPosScale
             catch (Exception ex)
             {
                 Logger.Log(Logger.Level.Debug, ex);
-                // The port may be created but not open here, and the close helper only acts on an
-                // open port.
+                // The port may be created but not open here; the close helper disposes it as well.
                 CloseAndDisposePort();
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 EnableControls();
@@ -267,15 +268,15 @@ namespace TestingPosScale
         private delegate void SetResponseTextCallback(string responseText);
 
         /// <summary>
-        /// Marshals to the UI thread with a blocking Invoke, so the serial thread waits until the
-        /// text box is updated.
+        /// Marshals to the UI thread with BeginInvoke, so the serial thread does not wait on the UI
+        /// thread while Stop closes the port there.
         /// </summary>
         private void SetResponseText(string responseText)
         {
             if (tb_Response.InvokeRequired)
             {
                 SetResponseTextCallback d = new SetResponseTextCallback(SetResponseText);
-                Invoke(d, new object[] { responseText });
+                BeginInvoke(d, new object[] { responseText });
                 return;
             }
 
@@ -290,9 +291,8 @@ namespace TestingPosScale
 
         private void CloseAndDisposePort()
         {
-            // A port that was created but never opened is left as it is, and _port is not cleared
-            // in that case.
-            if (_port != null && _port.IsOpen)
+            // A port that was created but never opened is closed and cleared as well.
+            if (_port != null)
             {
                 // Detaching before Close keeps a late event from reaching a handler whose port is
                 // about to become null.

@@ -28,7 +28,7 @@ namespace TestingPosScale
             Logger.Log(Logger.Level.Fatal, "UNHANDLED THREAD EXCEPTION", e.Exception);
 
             MessageBox.Show("An unhandled Thread Exception has occurred\nSee log file\n\n" + e.Exception.Message
-                + "\n\nApplication will now exit", e.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                + "\n\nApplication will now exit", e.Exception.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             // Exits with code 1 rather than letting the message loop continue in an unknown state.
             Environment.Exit(1);
@@ -40,7 +40,7 @@ namespace TestingPosScale
             Logger.Log(Logger.Level.Fatal, "UNHANDLED EXCEPTION", e.ExceptionObject as Exception);
 
             MessageBox.Show("An unhandled Exception has occurred\n\nSee log file\n\n" + (e.ExceptionObject as Exception).Message
-                + "\n\nApplication will now exit", e.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                + "\n\nApplication will now exit", e.ExceptionObject.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             Environment.Exit(1);
         }

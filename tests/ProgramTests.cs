@@ -148,12 +148,16 @@ namespace TestingPosScale.Tests
             var port = Port;
             Assert.True(WaitFor(() => Response.Contains("1.25 lb")));
 
+            // The window is kept busy past the next send, so Stop comes while that exchange waits on it.
+            Thread.Sleep(1500);
             Get<Button>("btn_Stop").PerformClick();
+            var stopped = ReadLog().Length;
+            WaitFor(() => false, 100);
             var shown = Response;
 
             Assert.False(port.IsOpen);
             Assert.All(Settings(), control => Assert.True(control.Enabled));
-            Assert.False(WaitFor(() => Response != shown, 2500));
+            Assert.False(WaitFor(() => Response != shown || ReadLog().Substring(stopped).Contains("Sent:"), 2500));
 
             Get<Button>("btn_Start").PerformClick();
             Assert.True(WaitFor(() => Response.Length > shown.Length));
