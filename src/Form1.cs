@@ -49,13 +49,13 @@ namespace TestingPosScale
             {
                 AutoReset = false
             };
-            _sendTimer.Elapsed += InputTimer_Tick;
+            _sendTimer.Elapsed += SendTimer_Elapsed;
         }
 
         /// <summary>
         /// Runs on a thread-pool thread, not the UI thread, so it reads the controls through Invoke.
         /// </summary>
-        private void InputTimer_Tick(object sender, ElapsedEventArgs e)
+        private void SendTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             var initString = (string)Invoke(new Func<string>(GetInitString));
             // A reply handled while Stop ran may have restarted the timer after the port was closed.
